@@ -193,7 +193,7 @@ namespace EBK3Class
             //00块头
             ms_writer.WriteUInt32(m_HeaderKey);
             // 04块大小 =(块信息大小+块数据大小)
-            ms_writer.WriteUInt32((UInt32)(BlockInfoSize()));
+            ms_writer.WriteUInt32((UInt32)(BlockSize()));
 
 
             //08密码
