@@ -36,6 +36,7 @@ namespace EBK3Editor
 			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
 			this.全选单菜项2 = new System.Windows.Forms.ToolStripMenuItem();
 			this.反选菜单项2 = new System.Windows.Forms.ToolStripMenuItem();
+			this.区选菜单项2 = new System.Windows.Forms.ToolStripMenuItem();
 			this.窗口菜单 = new System.Windows.Forms.MenuStrip();
 			this.文件主菜单 = new System.Windows.Forms.ToolStripMenuItem();
 			this.打开菜单项 = new System.Windows.Forms.ToolStripMenuItem();
@@ -53,6 +54,7 @@ namespace EBK3Editor
 			this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
 			this.全选菜单项 = new System.Windows.Forms.ToolStripMenuItem();
 			this.反选菜单项 = new System.Windows.Forms.ToolStripMenuItem();
+			this.区选菜单项 = new System.Windows.Forms.ToolStripMenuItem();
 			this.视图主菜单 = new System.Windows.Forms.ToolStripMenuItem();
 			this.大图标菜单项 = new System.Windows.Forms.ToolStripMenuItem();
 			this.小图标菜单项 = new System.Windows.Forms.ToolStripMenuItem();
@@ -126,7 +128,8 @@ namespace EBK3Editor
 									this.导出菜单项2,
 									this.toolStripSeparator2,
 									this.全选单菜项2,
-									this.反选菜单项2});
+									this.反选菜单项2,
+									this.区选菜单项2});
 			this.视图右键菜单.Name = "ItemMenuStrip";
 			this.视图右键菜单.Size = new System.Drawing.Size(101, 148);
 			// 
@@ -181,6 +184,13 @@ namespace EBK3Editor
 			this.反选菜单项2.Size = new System.Drawing.Size(100, 22);
 			this.反选菜单项2.Text = "反选";
 			this.反选菜单项2.Click += new System.EventHandler(this.反选菜单项_Click);
+			// 
+			// 区选菜单项2
+			// 
+			this.区选菜单项2.Name = "区选菜单项2";
+			this.区选菜单项2.Size = new System.Drawing.Size(100, 22);
+			this.区选菜单项2.Text = "区选";
+			this.区选菜单项2.Click += new System.EventHandler(this.区选菜单项_Click);
 			// 
 			// 窗口菜单
 			// 
@@ -266,7 +276,8 @@ namespace EBK3Editor
 									this.导出菜单项,
 									this.toolStripSeparator4,
 									this.全选菜单项,
-									this.反选菜单项});
+									this.反选菜单项,
+									this.区选菜单项});
 			this.章节主菜单项.Name = "章节主菜单项";
 			this.章节主菜单项.Size = new System.Drawing.Size(44, 21);
 			this.章节主菜单项.Text = "章节";
@@ -322,6 +333,13 @@ namespace EBK3Editor
 			this.反选菜单项.Size = new System.Drawing.Size(100, 22);
 			this.反选菜单项.Text = "反选";
 			this.反选菜单项.Click += new System.EventHandler(this.反选菜单项_Click);
+			// 
+			// 区选菜单项
+			// 
+			this.区选菜单项.Name = "区选菜单项";
+			this.区选菜单项.Size = new System.Drawing.Size(100, 22);
+			this.区选菜单项.Text = "区选";
+			this.区选菜单项.Click += new System.EventHandler(this.区选菜单项_Click);
 			// 
 			// 视图主菜单
 			// 
@@ -478,6 +496,7 @@ namespace EBK3Editor
 		private ToolStripSeparator toolStripSeparator2;
 		private ToolStripMenuItem 全选单菜项2;
 		private ToolStripMenuItem 反选菜单项2;
+		private ToolStripMenuItem 区选菜单项2;
 		private OpenFileDialog DLG打开文本文件;
 		private ColumnHeader columnHeader2;
 		private SaveFileDialog DLG保存EBK3文件;
@@ -496,6 +515,7 @@ namespace EBK3Editor
 		private ToolStripSeparator toolStripSeparator4;
 		private ToolStripMenuItem 全选菜单项;
 		private ToolStripMenuItem 反选菜单项;
+		private ToolStripMenuItem 区选菜单项;
 		private ToolStripMenuItem 属性菜单项;
 		private ToolStripMenuItem 新建文件菜单项;
 	}

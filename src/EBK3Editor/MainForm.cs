@@ -363,6 +363,11 @@ namespace EBK3Editor
 		
 		void 保存菜单项_Click(object sender, EventArgs e)
 		{
+			//新书还没有文件，就像另存为一样保存
+			if (m_EBK3Stream == null) {
+				另存为菜单项_Click(sender, e);
+				return;
+			}
 			m_EBK3Doc.Save(m_EBK3Stream);
 		}
 		

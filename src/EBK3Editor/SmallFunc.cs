@@ -57,12 +57,11 @@ namespace EBK3Editor
 		{
 			string title = string.Empty;
 
-			// Group 0 also takes the trailing line breaks, so a title like "Intro\r\n" keeps them;
-			// group 1 would not.
+			// Group 1 is the first line without the line breaks that end it.
 			Regex r = new Regex( @"^([^\r\n]*)[\r\n]*", RegexOptions.IgnoreCase );
 			Match m = r.Match(data);
 			if (m.Success) {
-				title = m.Groups[0].Value;
+				title = m.Groups[1].Value;
 			}
 			return title;
 		}
