@@ -188,6 +188,7 @@ namespace EBK3Editor
 				导入单个文本文件(filepath);
 			
 			更新列表视图项();
+			更新状态栏信息();
 		}
 		
 		private void 导入单个文本文件(string filepath)

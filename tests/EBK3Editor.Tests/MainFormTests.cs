@@ -200,6 +200,13 @@ namespace EBK3Editor.Tests
                 Assert.Equal("Section0003.txt", List(form).Items[0].Text);
                 Assert.Equal("章节总数：1个|选中：0项", Status(form));
 
+                // 章节 > 导入 takes the same files from the open dialog.
+                WriteSection("Section0004.txt", "Four\r\n");
+                AnswerPath(form, "DLG打开文本文件", Path.Combine(m_Dir, "Section0004.txt"));
+                Menu(form, "导入菜单项");
+                Assert.Equal("Four", chapters[4].Title);
+                Assert.Equal("章节总数：2个|选中：0项", Status(form));
+
                 // An existing chapter is replaced only when the user agrees.
                 WriteSection("Section0003.txt", "New\r\ntext");
                 Answer<Form>(f => f.DialogResult = DialogResult.No);
@@ -230,6 +237,7 @@ namespace EBK3Editor.Tests
                 Menu(form, "删除菜单项");
                 Assert.Equal(new uint[] { 1, 5 }, Get<章节列表>(form, "m_章节列表").Keys.OrderBy(k => k).ToArray());
                 Assert.Equal(2, List(form).Items.Count);
+                Assert.Equal("章节总数：2个|选中：0项", Status(form));
             });
         }
 
