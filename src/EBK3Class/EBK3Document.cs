@@ -146,6 +146,7 @@ namespace EBK3Class
             // The header goes last because it holds FileSize14 and DYNOffset5, known only now.
             m_Header.WriteToStream(ss_writer.BaseStream, 0);
             m_DynData.WriteToStream(ss_writer.BaseStream, offset2);
+            ss.Flush();
         }
     }
 }

@@ -294,12 +294,15 @@ namespace EBK3Editor.Tests
                 List(form).Items[0].Selected = true;
                 Menu(form, "删除菜单项");
                 Menu(form, "保存菜单项");
+
+                // The book is whole on disk as soon as 保存 returns, while the program still holds it open.
+                var reopened = new EBK3Document();
+                using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    reopened.Load(fs);
+                Assert.Equal(new uint[] { 2 }, reopened.Chapters.Keys.ToArray());
+                Assert.Equal("T2\r\nbody 2", reopened.Chapters[2].Data);
                 Menu(form, "关闭菜单项");
             });
-            var reopened = new EBK3Document();
-            reopened.Load(file);
-            Assert.Equal(new uint[] { 2 }, reopened.Chapters.Keys.ToArray());
-            Assert.Equal("T2\r\nbody 2", reopened.Chapters[2].Data);
         }
 
         [Fact]
