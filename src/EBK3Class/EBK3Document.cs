@@ -51,9 +51,11 @@ namespace EBK3Class
 
         public void Load(string file)
         {
-            FileStream fs = new FileStream(file, FileMode.Open);
-            this.Load(fs);
-            fs.Close();
+            // Read access is enough, and the stream is closed even when the file does not parse.
+            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read))
+            {
+                this.Load(fs);
+            }
         }
         public void Load(Stream ss)
         {
@@ -122,6 +124,8 @@ namespace EBK3Class
                 // Recorded here and stored in the table, so the table can only be written after
                 // all blocks.
                 item.块偏移 = (UInt32)ss_writer.BaseStream.Position;
+                // The block holds this chapter's text alone, so the text starts at its beginning.
+                item.数据偏移 = 0;
 
                 // A new block is built on every save, so each save draws new random block keys.
                 BlockStruct blockdata = new BlockStruct(item.数据类型);

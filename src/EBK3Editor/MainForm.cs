@@ -44,6 +44,7 @@ namespace EBK3Editor
 
 			uint Index = SmallFunc.FileNameToIndex(filename);
 			
+			var Chapter = m_章节列表[Index];
 			string ChapterData = m_章节列表[Index].Data;
 			//把章节保存到临时目录
 			string tempfile = Path.GetTempFileName();
@@ -56,9 +57,11 @@ namespace EBK3Editor
 			                         	UseShellExecute = false
 			                         });
 			proc.WaitForExit();
+			proc.Dispose();
 			
 			//从临时文件读回章节内容
 			ChapterData = SmallFunc.ReadTextFile(tempfile);
+			File.Delete(tempfile);
 			
 			// An emptied chapter is stored as "\r\n", the same content a new chapter starts with,
 			// so chapter data is never empty.
@@ -70,9 +73,12 @@ namespace EBK3Editor
 			int tempfileSize = Encoding.Unicode.GetByteCount(ChapterData);//获取大小
 			
 			// Invoke blocks this thread until the UI thread has applied the new title and data and
-			// rebuilt the list.
+			// rebuilt the list. The edit is dropped if the book was closed, or the chapter deleted or
+			// replaced, while the editor ran.
 			this.Invoke(new Action(()=>
 			                       {
+			                       	if (m_章节列表 == null || !m_章节列表.ContainsValue(Chapter))
+			                       		return;
 			                       	m_章节列表[Index].Title = Title;
 									m_章节列表[Index].Data = ChapterData;
 									更新列表视图项();
@@ -84,7 +90,9 @@ namespace EBK3Editor
 			//为了线程安全先这样改
 			var th = new Thread(new ParameterizedThreadStart(OpenFileThreadFunc));
 			// Only the first selected item is opened. The editor runs on its own thread so that
-			// WaitForExit does not freeze the form.
+			// WaitForExit does not freeze the form; a background thread, so exiting does not wait
+			// for the editor.
+			th.IsBackground = true;
 			th.Start(listView1.SelectedItems[0]);
 		}
 		
@@ -194,9 +202,10 @@ namespace EBK3Editor
 		private void 导入单个文本文件(string filepath)
 		{
 			// Only paths ending in "Section<digits>.txt", for example "Section12.txt", are
-			// imported. Other files are skipped silently, both from the menu and on drop.
+			// imported, and only into an open book. Other files are skipped silently, both from the
+			// menu and on drop.
 			var regex = new Regex(@"Section(\d+).txt$");
-			if (!regex.Match(filepath).Success)
+			if (m_章节列表 == null || !regex.Match(filepath).Success)
 				return;
 	
 			string filename 	= Path.GetFileName(filepath);
@@ -503,6 +512,9 @@ namespace EBK3Editor
 		
 		void 新建菜单项_Click(object sender, EventArgs e)
 		{
+			//没有打开的书就没有章节可加
+			if (m_章节列表 == null)
+				return;
 			var form = new NewChapterForm();
 			if (form.ShowDialog() != DialogResult.OK)
 				return;

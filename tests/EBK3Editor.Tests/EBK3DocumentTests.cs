@@ -72,6 +72,27 @@ namespace EBK3Editor.Tests
         }
 
         [Fact]
+        public void ChapterThatStartsInsideItsBlockIsSavedAtItsOwnBlocksStart()
+        {
+            var doc = new EBK3Document();
+            AddChapter(doc, 1, "", "HelloWorld");
+            var ms = new MemoryStream();
+            doc.Save(ms);
+            // The table ends the file with the entry's text offset and length (its title is empty):
+            // point them at "World", as in a book whose chapters share one block.
+            byte[] b = ms.ToArray();
+            Buffer.BlockCopy(new uint[] { 10, 10 }, 0, b, b.Length - 8, 8);
+            var loaded = new EBK3Document();
+            loaded.Load(new MemoryStream(b));
+            Assert.Equal("World", loaded.Chapters[1].Data);
+
+            loaded.Save(ms);
+            var reloaded = new EBK3Document();
+            reloaded.Load(new MemoryStream(ms.ToArray()));
+            Assert.Equal("World", reloaded.Chapters[1].Data);
+        }
+
+        [Fact]
         public void SizeFieldsSpanTheirParts()
         {
             var doc = new EBK3Document();
@@ -100,7 +121,9 @@ namespace EBK3Editor.Tests
             {
                 doc.Save(file);
                 var loaded = new EBK3Document();
-                loaded.Load(file);
+                // Loading only reads: it works while a reader holds the book open.
+                using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    loaded.Load(file);
                 AssertSameBook(doc, loaded);
             }
             finally

@@ -158,11 +158,13 @@ namespace EBK3Editor.Tests
         {
             WithForm(form =>
             {
+                Answer<NewChapterForm>(f => { f.索引号 = 12; f.DialogResult = DialogResult.OK; });
+                // With no book open, 章节 > 新建 asks nothing: the answer above is for the second call.
+                Menu(form, "新建菜单项");
                 Menu(form, "新建文件菜单项");
                 Assert.Empty(List(form).Items);
                 Assert.Equal("章节总数：0个|", Status(form));
 
-                Answer<NewChapterForm>(f => { f.索引号 = 12; f.DialogResult = DialogResult.OK; });
                 Menu(form, "新建菜单项");
                 var chapters = Get<章节列表>(form, "m_章节列表");
                 Assert.Equal("\r\n", chapters[12].Data);
@@ -191,6 +193,8 @@ namespace EBK3Editor.Tests
             WriteSection("notes.txt", "not a chapter");
             WithForm(form =>
             {
+                // With no book open, a drop imports nothing.
+                Drop(form, "Section0003.txt");
                 Menu(form, "新建文件菜单项");
                 Drop(form, "Section0003.txt", "notes.txt");
                 var chapters = Get<章节列表>(form, "m_章节列表");
@@ -327,8 +331,9 @@ namespace EBK3Editor.Tests
         public void DoubleClickEditsTheChapterInTheConfiguredEditor()
         {
             string editor = Path.Combine(m_Dir, "editor.sh");
-            // The editor keeps the chapter's body and puts a new first line before it.
-            File.WriteAllText(editor, "#!/bin/sh\n{ printf 'Edited\\r\\n'; iconv -f UTF-16 -t UTF-8 \"$1\" | tail -n +2; } > \"$1.x\" && mv \"$1.x\" \"$1\"\n");
+            // The editor waits while a hold file is there, then keeps the chapter's body and puts a
+            // new first line before it.
+            File.WriteAllText(editor, "#!/bin/sh\ntouch \"$0.ran\"; while [ -e \"$0.hold\" ]; do sleep 0.05; done\n{ printf 'Edited\\r\\n'; iconv -f UTF-16 -t UTF-8 \"$1\" | tail -n +2; } > \"$1.x\" && mv \"$1.x\" \"$1\"\n");
             System.Diagnostics.Process.Start("chmod", "+x " + editor).WaitForExit();
             WithForm(form =>
             {
@@ -345,6 +350,25 @@ namespace EBK3Editor.Tests
                 Assert.Equal("Edited", chapter.Title);
                 Assert.Equal("Edited\r\nbody 1", chapter.Data);
                 Assert.Equal("Edited", List(form).Items[0].SubItems[1].Text);
+
+                // Closing the book while the editor runs drops the edit, and the program goes on.
+                File.WriteAllText(editor + ".hold", "");
+                File.Delete(editor + ".ran");
+                Exception error = null;
+                var item = List(form).Items[0];
+                var worker = new Thread(() =>
+                {
+                    try { Call(form, "OpenFileThreadFunc", item); }
+                    catch (Exception e) { error = e; }
+                });
+                worker.Start();
+                for (int i = 0; i < 200 && !File.Exists(editor + ".ran"); i++)
+                    Thread.Sleep(50);
+                Menu(form, "关闭菜单项");
+                File.Delete(editor + ".hold");
+                while (worker.IsAlive)
+                    Application.DoEvents();
+                Assert.Null(error);
             });
         }
     }
